@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Runner_Destory : MonoBehaviour
+{
+    private Transform tr1,tr2;
+    // Start is called before the first frame update
+    void Start()
+    {
+        // Needs an object named "Player" in the scene when this starts.
+        tr1=GameObject.Find("Player").GetComponent<Transform>();
+        tr2=gameObject.GetComponent<Transform>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 v1=tr1.position;
+        // Once the player is more than 15 units past, this object is removed one second later.
+        if(v1.x>tr2.position.x+15){
+            Destroy(gameObject,1);
+        }
+    }
+}
