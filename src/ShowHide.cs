@@ -4,7 +4,7 @@ public class ShowHide : MonoBehaviour
 {
     public GameObject Object;
     public float gapTime;
-    private float temp = 0;
+    private float elapsed = 0;
     private bool IsDisplay = true;
 
     void Start()
@@ -21,23 +21,23 @@ public class ShowHide : MonoBehaviour
     public void Effect()
     {
 
-        // temp is reset on every toggle, so visible and hidden phases each last at least gapTime.
-        temp += Time.deltaTime;
+        // elapsed is reset on every toggle, so visible and hidden phases each last at least gapTime.
+        elapsed += Time.deltaTime;
 
         // With gapTime zero or less, the object toggles every frame.
-        if (temp >= gapTime)
+        if (elapsed >= gapTime)
         {
             if (IsDisplay)
             {
-                Object.gameObject.SetActive(false);
+                Object.SetActive(false);
                 IsDisplay = false;
-                temp = 0;
+                elapsed = 0;
             }
             else
             {
-                Object.gameObject.SetActive(true);
+                Object.SetActive(true);
                 IsDisplay = true;
-                temp = 0;
+                elapsed = 0;
             }
         }
 
