@@ -7,7 +7,7 @@ public class Runner_Camera_follow: MonoBehaviour
     /// <summary>
     /// Fixed offset: the camera sits 7 ahead, 1 above and 10 back from the player.
     /// </summary>
-    private Vector3 v3=new Vector3(7, 1, -10);
+    private Vector3 offset=new Vector3(7, 1, -10);
 
     // Start is called before the first frame update
     void Start()
@@ -18,6 +18,6 @@ public class Runner_Camera_follow: MonoBehaviour
 
     void FixedUpdate(){
         // Runs in FixedUpdate to match the physics-step movement of the player.
-        Camera_tr1.position=player_tr1.position+v3;
+        Camera_tr1.position=player_tr1.position+offset;
     }
 }
