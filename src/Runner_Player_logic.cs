@@ -7,33 +7,33 @@ public class Runner_Player_logic : MonoBehaviour
     public GameObject die_particle;
     
     private Rigidbody rg1;
-    private TextMesh t1;
+    private TextMesh die_text;
     private Transform body;
     private GameObject player_see;
     private bool die_now;
     private Vector3 move;
-    private GameObject ui_soccer;
+    private GameObject ui_score;
     public float runner_speed=1;
     public float runner_mJumpSpeed=1;
     private bool ground;
     private bool getkey;
     private float rotate_speed=3.5f;
-    private Quaternion targetAngels= Quaternion.Euler(0f, 0f, 180f);
+    private Quaternion targetAngles= Quaternion.Euler(0f, 0f, 180f);
     // Start is called before the first frame update
     void Start()
     {
         player_see=GameObject.Find("body_001");
-        ui_soccer=GameObject.Find("Soccer1");
+        ui_score=GameObject.Find("Soccer1");
         rg1=gameObject.GetComponent<Rigidbody>();
         die_now=false;
-        t1=GameObject.Find("diecnt").GetComponent<TextMesh>();
+        die_text=GameObject.Find("diecnt").GetComponent<TextMesh>();
         body=GameObject.Find("body").GetComponent<Transform>();
         // Speed is read once here; later inspector changes do not affect the run.
         move=new Vector3(runner_speed,0,0);
         // Shows the attempt label only after at least one saved death; 2 deaths reads "3 Try".
         if (PlayerPrefs.GetInt("game_die_cnt") > 0)
         {
-            t1.text = "Your's " + (PlayerPrefs.GetInt("game_die_cnt") + 1).ToString() + " Try";
+            die_text.text = "Your's " + (PlayerPrefs.GetInt("game_die_cnt") + 1).ToString() + " Try";
         }
     }
 
@@ -55,7 +55,7 @@ public class Runner_Player_logic : MonoBehaviour
     void FixedUpdate()
     {
         // Score is distance divided by 5, truncated: x=23.7 shows 4.
-        ui_soccer.GetComponent<Text>().text=((int)body.position.x/5).ToString();
+        ui_score.GetComponent<Text>().text=((int)body.position.x/5).ToString();
         
         // After death forward motion stops, but jumping and spin still run.
         if(!die_now){
@@ -70,14 +70,14 @@ public class Runner_Player_logic : MonoBehaviour
             rg1.AddForce(Vector3.up * runner_mJumpSpeed);
             
             // Resets the spin so each jump starts from upright and eases back to 180 degrees.
-            body.rotation = Quaternion.Euler(0f, 0f, 0f);
+            body.rotation = Quaternion.identity;
             ground = false;
         }
-        body.rotation = Quaternion.Slerp(body.rotation, targetAngels, rotate_speed * Time.deltaTime);
+        body.rotation = Quaternion.Slerp(body.rotation, targetAngles, rotate_speed * Time.deltaTime);
         // Snaps the final degree so Slerp does not creep toward the target forever.
-        if (Quaternion.Angle(targetAngels, body.rotation) < 1f)
+        if (Quaternion.Angle(targetAngles, body.rotation) < 1f)
         {
-            body.rotation = targetAngels;
+            body.rotation = targetAngles;
         }
     }
     void OnCollisionEnter (Collision coll)
@@ -93,7 +93,7 @@ public class Runner_Player_logic : MonoBehaviour
         if (coll.gameObject.tag == "jumpflag")
         {
             ground = false;
-            player_see.GetComponent<SpriteRenderer>().color = new Color(255/255f,255/255f,255/255f);
+            player_see.GetComponent<SpriteRenderer>().color = Color.white;
         }
     }
     private void OnTriggerEnter(Collider coll)
@@ -102,7 +102,7 @@ public class Runner_Player_logic : MonoBehaviour
         if (coll.gameObject.tag == "jumpflag")
         {
             ground = true;
-            player_see.GetComponent<SpriteRenderer>().color = new Color(255/255f,255/255f,0/255f);
+            player_see.GetComponent<SpriteRenderer>().color = Color.yellow;
         }
         if (coll.gameObject.tag == "Die")
         {

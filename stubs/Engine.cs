@@ -126,4 +126,4 @@ public class Collider : Component { }
 public class Collision { public GameObject gameObject; }
 public class TextMesh : Component { public string text; }
 
-public class SpriteRenderer : Component { public Color color = new(1, 1, 1); public bool enabled = true; }
+public class SpriteRenderer : Component { public Color color = Color.white; public bool enabled = true; }

@@ -43,6 +43,9 @@ public struct Color
     public float r, g, b;
 
     public Color(float r, float g, float b) => (this.r, this.g, this.b) = (r, g, b);
+
+    public static Color white => new(1, 1, 1);
+    public static Color yellow => new(1, 1, 0);
 }
 
 public static class Random
