@@ -11,7 +11,7 @@ public class Runner_Create : MonoBehaviour
     /// </summary>
     private GameObject[] Organ=new GameObject[10];
     private int cnt=1;
-    private Vector3 weiyi=new Vector3(10,0,0);
+    private Vector3 spawn_pos=new Vector3(10,0,0);
     // Start is called before the first frame update
     void Start()
     {
@@ -25,15 +25,14 @@ public class Runner_Create : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 v1=tr1.position;
         // Integer division steps cnt once per 15 units: x=5 gives 1, x=20 gives 2, so one spawn
         // per band.
-        if(((int)v1.x+10)/15==cnt){
+        if(((int)tr1.position.x+10)/15==cnt){
             cnt+=1;
             // Spawns 17 units ahead of this object, at a fixed height.
-            weiyi=new Vector3(17+this.transform.position.x,-0.6f,0);
+            spawn_pos=new Vector3(17+this.transform.position.x,-0.6f,0);
             randnum=Random.Range(1,5);
-            Instantiate(Organ[randnum],weiyi,Quaternion.identity);
+            Instantiate(Organ[randnum],spawn_pos,Quaternion.identity);
         }
     }
 }
