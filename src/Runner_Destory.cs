@@ -14,9 +14,8 @@ public class Runner_Destory : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        Vector3 v1=tr1.position;
         // Once the player is more than 15 units past, this object is removed one second later.
-        if(v1.x>tr2.position.x+15){
+        if(tr1.position.x>tr2.position.x+15){
             Destroy(gameObject,1);
         }
     }
